@@ -75,7 +75,7 @@ public class BodrumKızımızAksiyon : MonoBehaviour {
 		Kızımız.SetActive (false);
 
 		// Counts this scene as one found object towards the door's requirement.
-		KacısBolumleriKapı.BulunanObjeSayisiniArttir ();
+		AnahtarliBolumKapisi.BulunanObjeSayisiniArttir ();
 
 	}
 

@@ -49,6 +49,10 @@ public class ElektirikKutusuYavru : MonoBehaviour {
 
 		SpotLight.SetActive (true);
 
+		// The switch counts here and on the main box, before the check.
+		SalterSayisiniArttir ();
+		ElektirikKutulariAna.SalterSayisiniArttir ();
+
 		// Checked with ==, so a count that goes past the goal does not finish the level.
 		if (AcilanSalterSayisi == GerekliSalterSayisi) {
 

@@ -26,7 +26,7 @@ public class FabrikaKacisBicaklarinHareketi : MonoBehaviour {
 
 			if (Check) {
 
-				KacısBolumleriKapı.BulunanObjeSayisiniArttir ();
+				AnahtarliBolumKapisi.BulunanObjeSayisiniArttir ();
 
 				StartCoroutine (Delay ());
 			}

@@ -110,7 +110,7 @@ public class InteractScripts : MonoBehaviour
                 }
                 else if (hit.collider.CompareTag("KacısKapıları"))
                 {
-                    hit.collider.transform.GetComponent<KacısBolumleriKapı>().KapıyıAc();
+                    hit.collider.transform.GetComponent<AnahtarliBolumKapisi>().KapıyıAc();
                 }
                 else if (hit.collider.CompareTag("DreamSokakKapısı"))
                 {

@@ -11,7 +11,7 @@ public class TetikliObjeler : MonoBehaviour
         if(!Birkez)
         {
             Destroy(gameObject.GetComponent<BoxCollider>());
-            KacısBolumleriKapı.BulunanObjeSayisiniArttir();
+            AnahtarliBolumKapisi.BulunanObjeSayisiniArttir();
             Birkez = true;
         }
         

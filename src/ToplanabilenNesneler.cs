@@ -53,7 +53,7 @@ public class ToplanabilenNesneler : MonoBehaviour
             // Otherwise it stays in the scene, already marked as taken.
             if (Check && Babası.GetComponentInParent<NesnelerinHareketi>().open == true )
             {
-                KacısBolumleriKapı.BulunanObjeSayisiniArttir();
+                AnahtarliBolumKapisi.BulunanObjeSayisiniArttir();
                 StartCoroutine(Delay());
             }
         }
