@@ -57,6 +57,6 @@ static class Program
         Console.WriteLine("   ads: banner " + ((Appodeal.Showing & 8) != 0 ? "shown" : "hidden") + ", videos " + string.Join(",", Advertisement.Shown));
         Console.WriteLine("   GUI: " + string.Join(" | ", Host.Drawn));
         GameObject door = GameObject.Find("Door");
-        if (door != null) Console.WriteLine("   door rotation: " + door.transform.localRotation);
+        if (door != null) Console.WriteLine("   door rotation: " + door.transform.localEulerAngles);
     }
 }

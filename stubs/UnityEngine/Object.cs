@@ -9,7 +9,8 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        string name_;
+        public virtual string name { get { return name_; } set { name_ = value; } }
         public HideFlags hideFlags;
         internal bool destroyed;
 
@@ -119,17 +120,18 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInChildren<T>() where T : class
+        /// <summary>As in Unity, only active objects are searched unless includeInactive is set.</summary>
+        public T GetComponentInChildren<T>(bool includeInactive = false) where T : class
         {
             foreach (GameObject g in transform.Tree())
-                if (g.GetComponent<T>() is T t) return t;
+                if ((includeInactive || g.activeInHierarchy) && g.GetComponent<T>() is T t) return t;
             return null;
         }
 
         public T GetComponentInParent<T>() where T : class
         {
             for (Transform p = transform; !(p is null); p = p.parent)
-                if (p.GetComponent<T>() is T t) return t;
+                if (p.gameObject.activeInHierarchy && p.GetComponent<T>() is T t) return t;
             return null;
         }
 
@@ -140,6 +142,10 @@ namespace UnityEngine
                 if (components.Find(r.type.IsInstanceOfType) == null)
                     typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(r.type).Invoke(this, null);
             var c = new T { gameObject = this };
+            // As Unity's serializer does, public string and array fields start empty, not null.
+            foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.GetValue(c) == null && (f.FieldType == typeof(string) || f.FieldType.IsArray))
+                    f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : "");
             if (c is RectTransform rect)
             {
                 rect.Take(transform);
@@ -161,6 +167,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
