@@ -69,7 +69,7 @@ public class Dream8Manager : MonoBehaviour {
 		Player.transform.position = PlayerIsınlanmaNoktası.transform.position;
 		Player.transform.rotation = PlayerIsınlanmaNoktası.transform.rotation;	
 
-		Player.GetComponentInChildren<Camera> ().GetComponent<UnityStandardAssets.ImageEffects.Blur> ().enabled = false;
+		Player.GetComponentInChildren<Camera> (true).GetComponent<UnityStandardAssets.ImageEffects.Blur> ().enabled = false;
 
 		Player.SetActive (true);
 
