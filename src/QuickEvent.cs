@@ -116,7 +116,7 @@ public class QuickEvent : MonoBehaviour {
 
     IEnumerator KurtulmaAnimDelay()
     {
-        // Trigger is already false when this starts, so the block after it does not run.
+        // StartCoroutine runs this up to its first yield before Update clears Trigger, so the block runs.
         if(Trigger==true)
         {
             yield return new WaitForSeconds(KurtulmaAnim.runtimeAnimatorController.animationClips[0].length);
