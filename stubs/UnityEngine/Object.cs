@@ -99,7 +99,7 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return self; } }
-        public bool activeInHierarchy { get { return self && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
+        internal bool activeInHierarchy { get { return self && !destroyed && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); } }
 
         public void SetActive(bool value)
         {
@@ -192,7 +192,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled { get { return on && !destroyed && gameObject.activeInHierarchy; } }
+        internal bool isActiveAndEnabled { get { return on && !destroyed && gameObject.activeInHierarchy; } }
 
         internal override void Cloned() { awake = started = false; }
     }
@@ -216,9 +216,7 @@ namespace UnityEngine
         internal int frame;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -245,11 +243,7 @@ namespace UnityEngine
             set { localRotation = parent_ is null ? value : Quaternion.Inverse(parent_.rotation) * value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
