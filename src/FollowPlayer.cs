@@ -52,9 +52,10 @@ public class FollowPlayer : MonoBehaviour {
 			}
 		}
 
-		// About 180 when the player faces this object; Euler angles run 0 to 360, so the 140–220
-		// window can miss across the wrap.
+		// About 180 when the player faces this object, wrapped into 0 to 360 so the 140–220 window
+		// holds across north.
 		AngleDiffrence = -(transform.localEulerAngles.y - 180 - Player.transform.localEulerAngles.y);				
+		AngleDiffrence = (AngleDiffrence + 360) % 360;
 
 		// TekCıglık makes the scream play only once.
 		if (AngleDiffrence <= 220 && AngleDiffrence >= 140 && !TekCıglık) {

@@ -184,7 +184,11 @@ public class DangerTests : HostTest
         Assert.Equal(Quaternion.Euler(0, 90, 0), w.transform.rotation);
         Assert.False(look.enabled);
 
-        player.transform.rotation = Quaternion.identity;
+        player.transform.position = new Vector3(0.5f, 0, -10);
+        Run(1);
+        Assert.InRange(f.transform.localEulerAngles.y, 340, 360);
+        Assert.False(look.enabled);
+        player.transform.rotation = Quaternion.Euler(0, 5, 0);
         Host.Frame();
         Assert.True(look.enabled && !f.GetComponent<AudioSource>().enabled);
         Run(0.6f);
