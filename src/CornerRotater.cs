@@ -14,7 +14,7 @@ public class CornerRotater : MonoBehaviour {
 	public GameObject Corner;
 
 	/// <summary>
-	/// Static, so the count is shared by every rotator and is kept across scene loads until reset.
+	/// Static, so the count is shared by every rotator; Start resets it when the level loads.
 	/// </summary>
 	public static int BulunanRotatorSayisi;
 
@@ -25,6 +25,7 @@ public class CornerRotater : MonoBehaviour {
 
 		audio = GetComponent<AudioSource> ();
 
+		BulunanRotatorSayisi = 0;
 	}
 
 	public void RotateCorner ()

@@ -114,7 +114,7 @@ public class ObjectiveTests : HostTest
     [Fact]
     public void TheEscapeItemEndsTheLevelOnceAllAreFoundAndCornersCount()
     {
-        CornerRotater.BulunanRotatorSayisi = 0;
+        CornerRotater.BulunanRotatorSayisi = 2; // left by the last try
         KacisBolumleriItemGecme exit = null;
         ToplanabilenNesnelerBabasız a = null, b = null;
         CornerRotater corner = null;
@@ -136,6 +136,7 @@ public class ObjectiveTests : HostTest
             corner.Corner = Make("Corner");
             corner.RotateYValue = 90;
         });
+        Assert.Equal("0/2", count.text);
         corner.RotateCorner();
         corner.RotateCorner();
         a.GetItem();
