@@ -47,8 +47,7 @@ public class ZamanBolumYoneticisi : MonoBehaviour
             if (BolumZamanSiniri > 0.9f)
             {
                 BolumZamanSiniri -= Time.deltaTime;
-                // Seconds are not zero-padded, so 125 seconds shows as 2:5.
-                GeriSayimText.text = Mathf.Floor(BolumZamanSiniri / 60).ToString() + ":" + Mathf.Floor(BolumZamanSiniri % 60f).ToString();
+                GeriSayimText.text = Mathf.Floor(BolumZamanSiniri / 60).ToString() + ":" + Mathf.Floor(BolumZamanSiniri % 60f).ToString("00");
             }
             // eğer süre 0 olursa
             else if(BolumZamanSiniri <= 0.9f)

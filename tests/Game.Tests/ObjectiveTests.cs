@@ -263,11 +263,11 @@ public class ObjectiveTests : HostTest
         {
             var timer = Make<ZamanBolumYoneticisi>("Timer");
             timer.GeriSayimText = count;
-            timer.BolumZamanSiniri = 62;
+            timer.BolumZamanSiniri = 126;
         });
-        Assert.Equal("1:1", count.text);
-        Run(61);
-        Assert.Equal("0:0", count.text);
+        Assert.Equal("2:05", count.text);
+        Run(125);
+        Assert.Equal("0:00", count.text);
         Assert.False(end.activeSelf);
         Run(0.2f);
         Assert.True(end.activeSelf && !settings.interactable && Time.timeScale == 0);
