@@ -55,10 +55,10 @@ public class BilgisayarTetikler : MonoBehaviour
         {
             Timer += Time.deltaTime;
 
-            // Returns to the player view. Enter stays true, so this block repeats every frame
-            // afterwards.
+            // Returns to the player view once.
             if(Timer >= TotalAnimTime)
             {
+                Enter = false;
                 Kol2.SetActive(false);
                 camera2.enabled = false;
 

@@ -157,6 +157,9 @@ public class CutsceneTests : HostTest
         Assert.Equal("1110", On(o[10], o[11], o[8], o[9]));
         Assert.True(cam[2].enabled && !cam[3].enabled && o[12].transform.localScale == Vector3.one);
         Assert.False(pc.GetComponent<BoxCollider>().enabled);
+        cam[2].enabled = false;
+        Host.Frame();
+        Assert.False(cam[2].enabled);
     }
 
     [Fact]
