@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Activates an animator or a set of objects after GecikmeSuresi seconds. Audio has no branch, so
-/// it does nothing.
+/// Activates an animator or a set of objects, or plays the object's sound, after GecikmeSuresi
+/// seconds.
 /// </summary>
 public class ZamanAyarlamaScript : MonoBehaviour
 {
@@ -24,6 +24,10 @@ public class ZamanAyarlamaScript : MonoBehaviour
         {
             StartCoroutine(ObjeDelay());
         }
+        else if(Objetipi == GecikicekObje.Audio)
+        {
+            StartCoroutine(AudioDelay());
+        }
         
     }
 
@@ -42,5 +46,11 @@ public class ZamanAyarlamaScript : MonoBehaviour
         {
             obje.SetActive(true);
         }
+    }
+
+    IEnumerator AudioDelay() // ses delay
+    {
+        yield return new WaitForSeconds(GecikmeSuresi);
+        GetComponent<AudioSource>().Play();
     }
 }

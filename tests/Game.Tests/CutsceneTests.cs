@@ -167,6 +167,7 @@ public class CutsceneTests : HostTest
     {
         GameObject[] o = null;
         Animator delayed = null, stopped = null;
+        AudioSource sound = null;
         Blur2 blur = null;
         Level(2, () =>
         {
@@ -192,6 +193,10 @@ public class CutsceneTests : HostTest
             later.Objetipi = ZamanAyarlamaScript.GecikicekObje.Obje;
             later.GecikmeSuresi = 2;
             later.Objeler = new[] { o[4] };
+            var bell = Make<ZamanAyarlamaScript>("Sound");
+            bell.Objetipi = ZamanAyarlamaScript.GecikicekObje.Audio;
+            bell.GecikmeSuresi = 2;
+            (sound = bell.gameObject.AddComponent<AudioSource>()).clip = new AudioClip();
             stopped = Make<Animator>("Stopped");
             stopped.gameObject.AddComponent<ZamanliAnimDurdurma>().AnimTime = 3;
             blur = Make<Blur2>("Blur");
@@ -209,8 +214,10 @@ public class CutsceneTests : HostTest
         Assert.Equal("11000", On(o[0], o[3], o[4], o[5], o[6]));
         Assert.Equal(Vector3.one, o[2].transform.localScale);
         Assert.False(delayed.enabled || blur.enabled);
+        Assert.Empty(sound.Played);
         Run(1);
         Assert.True(delayed.enabled && o[4].activeSelf && blur.enabled && stopped.enabled);
+        Assert.Single(sound.Played);
         Run(0.5f);
         Assert.False(stopped.enabled);
         Assert.True(blur.iterations > 3);
