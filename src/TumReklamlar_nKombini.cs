@@ -239,18 +239,17 @@ public class TumReklamlarınKombini : MonoBehaviour
     {
         if (NoAdsKontrol != 1)
         {
-            if (AdmobInterStatial != null)
-            {
-                // The current ad is destroyed and reloaded before IsLoaded is checked, so the show
-                // depends on how the reload state reports.
-                AdmobInterStatial.Destroy();
-                InterstatialAl = new AdRequest.Builder().Build();
-                AdmobInterStatial.LoadAd(InterstatialAl);
-            }
-
             if (AdmobInterStatial.IsLoaded())
             {
                 AdmobInterStatial.Show();
+            }
+
+            if (AdmobInterStatial != null)
+            {
+                // Destroyed and reloaded after the show, for the next time.
+                AdmobInterStatial.Destroy();
+                InterstatialAl = new AdRequest.Builder().Build();
+                AdmobInterStatial.LoadAd(InterstatialAl);
             }
         }
        

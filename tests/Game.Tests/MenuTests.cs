@@ -350,6 +350,13 @@ public class MenuTests : HostTest
         Assert.Equal(1, Appodeal.Showing);
         ads.ShowBanner();
         Assert.Equal(9, Appodeal.Showing);
+
+        // With no Appodeal interstitial loaded, the AdMob one shows.
+        Appodeal.Loaded = 0;
+        ads.ShowInterstitial();
+        var admob = (GoogleMobileAds.Api.InterstitialAd)typeof(TumReklamlarınKombini)
+            .GetField("AdmobInterStatial", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ads);
+        Assert.Equal(1, admob.Shows);
     }
 
     [Fact]
