@@ -112,6 +112,10 @@ public class CutsceneTests : HostTest
             var change = Box(0).AddComponent<CameraChangeTrigger>();
             change.camera1 = cam[0];
             change.camera2 = cam[1];
+            var later = Box(0).AddComponent<CameraChangeTrigger>();
+            later.transform.position = new Vector3(0, 0, 20);
+            later.camera1 = cam[2];
+            later.camera2 = cam[3];
             Box(2).AddComponent<Trigger>().anim = anim[0];
             Box(4).AddComponent<AnimasyonSinirsizTetik>().anim = anim[1];
             Box(6).AddComponent<AnimasyonTrigger>().anim = anim[2];
@@ -157,9 +161,12 @@ public class CutsceneTests : HostTest
         Assert.Equal("1110", On(o[10], o[11], o[8], o[9]));
         Assert.True(cam[2].enabled && !cam[3].enabled && o[12].transform.localScale == Vector3.one);
         Assert.False(pc.GetComponent<BoxCollider>().enabled);
-        cam[2].enabled = false;
+
+        // A later camera trigger keeps its camera.
+        player.transform.position = new Vector3(0, 0, 20);
         Host.Frame();
-        Assert.False(cam[2].enabled);
+        Host.Frame();
+        Assert.True(!cam[2].enabled && cam[3].enabled);
     }
 
     [Fact]
