@@ -32,7 +32,7 @@ public class AutoScrolling : MonoBehaviour {
 	}
 
 
-	void FixedUpdate () {
+	void Update () {
 
 		if (Input.GetMouseButtonDown (0) && bounds.Contains(Input.mousePosition) && StartScroling == true) {
 
