@@ -18,6 +18,7 @@ public class QuickEvent : MonoBehaviour {
     public AudioSource audio;
     public bool Die;
     int Counter;
+    bool DelayStarted;
     public Font myFont;
 
     public TumReklamlarınKombini CallAds;
@@ -76,7 +77,12 @@ public class QuickEvent : MonoBehaviour {
         {
             GUI.Label(new Rect(Screen.width / 2 - Screen.width / 38.4f, Screen.height / 2 - Screen.height / 43.2f, Screen.width / 19.2f, Screen.height / 21.6f), DieNote, LabelGuiStyle);
             SettingButton.SetActive(false);
-            StartCoroutine(Delay());
+            // OnGUI runs several times a frame, so the death sequence is started only once.
+            if (!DelayStarted)
+            {
+                DelayStarted = true;
+                StartCoroutine(Delay());
+            }
         }
     }
 
@@ -86,9 +92,8 @@ public class QuickEvent : MonoBehaviour {
         if(Trigger == true)
         {
             timeLeft -= Time.deltaTime;
-            // Exactly 12 is checked; taps past 12 in one frame before this check would skip the
-            // escape.
-            if(Counter==12 && timeLeft>0)
+            // Several taps can land in one frame, so 12 or more escape.
+            if(Counter>=12 && timeLeft>0)
             {               
                 BogusmaItem.SetActive(false);
                 BogusmaAnim.enabled = false;

@@ -223,6 +223,7 @@ public class DangerTests : HostTest
         }
         Run(1);
         Assert.Equal(8, Appodeal.Showing);
+        Assert.Single(Host.Log, l => l == "Banner gösterdim");
         Assert.Equal("Retry/Main Menu", DeadPanel());
     }
 
