@@ -91,9 +91,8 @@ public class InteractScripts : MonoBehaviour
         // Unity simulates Mouse0 from the first touch by default, so a screen tap triggers this.
         if (Input.GetKeyDown(KeyCode.Mouse0))
         {
-            // This ray starts from this object's transform, not Camera_, so hover and click hit
-            // the same target only when both share position and facing.
-            ray = new Ray(this.transform.position, this.transform.forward);
+            // The same ray as the hover, so a click uses the object that shows the hand.
+            ray = new Ray(Camera_.position, Camera_.forward);
 
             if (Physics.Raycast(ray, out hit, interactDistance))
             {

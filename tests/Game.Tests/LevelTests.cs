@@ -224,8 +224,13 @@ public class LevelTests : HostTest
     {
         Level(2, () =>
         {
-            Box("Player", 0, 0);
-            var key = Box("Key", 0).AddComponent<KeyScript>();
+            // The player's eyes look down at the key on the floor.
+            Transform eyes = Make("Eyes", Make("Player")).transform;
+            eyes.localPosition = new Vector3(0, 1.5f, 0);
+            eyes.localRotation = Quaternion.Euler(45, 0, 0);
+            eyes.parent.gameObject.AddComponent<InteractScripts>().Camera_ = eyes;
+            var key = Box("Key", 0, 1).AddComponent<KeyScript>();
+            key.transform.position = new Vector3(0, 0.6f, 1.2f);
             key.PlayerPrefsKeyName = "DownStairsKey";
             key.AnahtarGui = Make<AnahtarAlmakGui>("KeyGui");
         });
