@@ -77,9 +77,8 @@ public class AnahtarliBolumKapisi : MonoBehaviour {
             // Slerp by smooth*deltaTime approaches the target asymptotically, about 3% per frame
             // at 2 and 60 fps.
             transform.localRotation = Quaternion.Slerp(transform.localRotation, targetRotation, smooth * Time.deltaTime);
-            // Rotation stops only if it exactly equals Euler(270, 90, 0) under Quaternion's
-            // tolerance; otherwise once stays true and Update keeps slerping.
-            if (transform.localRotation == Quaternion.Euler(270, 90, 0))
+            // Rotation stops once it equals the target under Quaternion's tolerance.
+            if (transform.localRotation == targetRotation)
             {
                 once = false;
             }

@@ -27,12 +27,11 @@ public class DoorScript : MonoBehaviour
         if (open == true && once == true)
         {
 
-            // The target rotates on Z, but the stop check compares against Euler(270, 90, 0), so
-            // once may never become false.
+            // Rotation stops once it equals the target under Quaternion's tolerance.
             Quaternion target = Quaternion.Euler(0, 0, DoorOpenAngle);
 
             transform.localRotation = Quaternion.Slerp(transform.localRotation, target, smooth * Time.deltaTime);
-            if (transform.localRotation == Quaternion.Euler(270, 90, 0))
+            if (transform.localRotation == target)
             {
                 once = false;
             }
