@@ -82,8 +82,8 @@ public class ElektirikKutulariAna : MonoBehaviour {
 
 	void Update () {
 
-		// The counter text stops updating once the target is reached.
-		if (AcilanSalterSayisi < GerekliSalterSayisi) {
+		// The counter text stops updating once it shows the target.
+		if (AcilanSalterSayisi <= GerekliSalterSayisi) {
 
 			// Shows for example 2 switches out of 5 as "2/5".
 			GameObject.Find ("ObjeToplamUI").GetComponent<UnityEngine.UI.Text> ().text = 
