@@ -25,7 +25,7 @@ public class CameraFreeLook2 : MonoBehaviour {
 
 		// The free camera comes on once the timer drops below 50.5 and is switched off again in
 		// the last 4 seconds.
-		if (timer <= 50.5f) {
+		if (timer <= 50.5f && timer > 4.0f) {
 			FreeCam.enabled = true;
 		}
 		
