@@ -33,7 +33,6 @@ public class AltyazilarBodrum : MonoBehaviour {
             // The first subtitle appears only after 4.5 seconds and then stays for 4 seconds,
             // through Delay and Delay2.
             case 0: //Tetikli yazı
-                GosterilecekAltYazi = AltyaziTetikliList[0];
                 StartCoroutine(Delay(4.5f));
                 break;
 
@@ -73,6 +72,7 @@ public class AltyazilarBodrum : MonoBehaviour {
     {
         yield return new WaitForSeconds(Value);
 
+        GosterilecekAltYazi = AltyaziTetikliList[0];
         AltyaziGoster = true;
 
         StartCoroutine(Delay2(4f));
