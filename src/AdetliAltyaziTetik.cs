@@ -45,6 +45,8 @@ public class AdetliAltyaziTetik : MonoBehaviour {
         }
         else
         {
+            // Stops the timers left from the last showing, so they cannot close this one early.
+            StopAllCoroutines();
             AltyaziAcik = true;
         }
     }
@@ -74,8 +76,7 @@ public class AdetliAltyaziTetik : MonoBehaviour {
         {
             GUI.Label(new Rect(Screen.width / 2 - Screen.width / 4, Screen.height / 1.2f - Screen.height / 4, Screen.width / 2, Screen.height / 2), AltyaziMesajı);
             // OnGUI runs several times per frame, so each visible frame starts another 5 second
-            // coroutine; the label closes 5 seconds after the first one finishes, and stray ones
-            // can close a later showing early.
+            // coroutine; the label closes when the first one finishes, 5 seconds after it shows.
             StartCoroutine(Delay(5f));
         }
 

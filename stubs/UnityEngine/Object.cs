@@ -206,6 +206,8 @@ namespace UnityEngine
             if (Host.Step(r)) Host.routines.Add(r);
             return r;
         }
+
+        public void StopAllCoroutines() { Host.routines.RemoveAll(r => r.owner == this); }
     }
 
     public sealed class Coroutine
