@@ -265,7 +265,7 @@ namespace UnityEngine
 
         static void Resume(Coroutine r)
         {
-            if (r.owner.destroyed || !routines.Contains(r)) routines.Remove(r);
+            if (r.owner.destroyed) routines.Remove(r);
             else if (r.frame != frame)
             {
                 r.wait -= Time.deltaTime;

@@ -229,7 +229,7 @@ public class LevelTests : HostTest
             eyes.localPosition = new Vector3(0, 1.5f, 0);
             eyes.localRotation = Quaternion.Euler(45, 0, 0);
             eyes.parent.gameObject.AddComponent<InteractScripts>().Camera_ = eyes;
-            var key = Box("Key", 0, 1).AddComponent<KeyScript>();
+            var key = Box("Key", 0).AddComponent<KeyScript>();
             key.transform.position = new Vector3(0, 0.6f, 1.2f);
             key.PlayerPrefsKeyName = "DownStairsKey";
             key.AnahtarGui = Make<AnahtarAlmakGui>("KeyGui");
