@@ -35,7 +35,7 @@ public class AnimasyonLoop : MonoBehaviour
 
     void Spawn()
     {
-        GameObject Obj = Instantiate(MarthaAttack,transform.position,transform.rotation) as GameObject;
+        GameObject Obj = Instantiate(MarthaAttack,transform.position,transform.rotation);
         Obj.transform.parent = transform;
 
     }

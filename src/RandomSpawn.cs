@@ -37,7 +37,7 @@ public class RandomSpawn : MonoBehaviour
             finishedList.Add(randomIndex);
             // Removing each drawn index means no teleport point is used twice.
             uniqueNumbers.Remove(randomIndex);            
-            GameObject go = GameObject.Instantiate(Cenevar[0],teleport[randomIndex].transform.position,teleport[randomIndex].transform.rotation) as GameObject;
+            GameObject go = GameObject.Instantiate(Cenevar[0],teleport[randomIndex].transform.position,teleport[randomIndex].transform.rotation);
             go.transform.parent = this.transform;
             Debug.Log(randomIndex);
         }

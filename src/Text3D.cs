@@ -10,7 +10,7 @@ public class Text3D : MonoBehaviour
          
         // Reads this object's TextMesh text and writes the same value back. A TextMesh is
         // required.
-        text = GetComponent<TextMesh>().text.ToString ();
+        text = GetComponent<TextMesh>().text;
         transform.GetComponent<TextMesh>().text = text;
     }
 }
