@@ -26,8 +26,7 @@ public class BelliAralıklarlaSes : MonoBehaviour {
 		{
 			if (GecenZaman >= Dongu1) 
 			{
-				AudioSource audio_ = GetComponent<AudioSource> (); 
-				audio_.Play ();
+				GetComponent<AudioSource> ().Play ();
 
 				// The timer is reset to zero rather than reduced, so any overshoot past the
 				// threshold is dropped each cycle.
@@ -41,8 +40,7 @@ public class BelliAralıklarlaSes : MonoBehaviour {
 		{
 			if (GecenZaman >= Dongu2) 
 			{	
-				AudioSource audio_ = GetComponent<AudioSource> (); 
-				audio_.Play ();
+				GetComponent<AudioSource> ().Play ();
 				
 				GecenZaman = 0;
 			}

@@ -14,8 +14,7 @@ public class BicakTetik : MonoBehaviour {
 	
 	public void OnTriggerEnter ()
 	{
-		AudioSource audio_ = GetComponent<AudioSource>();
-		audio_.Play();
+		GetComponent<AudioSource>().Play();
 
 		// Scaling to zero hides the controls while keeping "Controls" active, so later
 		// GameObject.Find calls can still find it.

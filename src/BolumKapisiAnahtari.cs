@@ -32,8 +32,7 @@ public class BolumKapisiAnahtari : MonoBehaviour {
 			Bikere = true;
 			Check = true;
 
-			AudioSource audio_ = GetComponent<AudioSource>();
-			audio_.Play ();
+			GetComponent<AudioSource>().Play ();
 
 			// Single outline mode takes priority; the counted outline is used only when single
 			// mode is off.

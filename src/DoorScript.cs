@@ -14,8 +14,7 @@ public class DoorScript : MonoBehaviour
         if (open == false)
         {
             open = true;
-            AudioSource audio = GetComponent<AudioSource>();
-            audio.Play();
+            GetComponent<AudioSource>().Play();
         }
     }
 

@@ -25,8 +25,7 @@ public class Dream7BicakAlma : MonoBehaviour {
 			Check = true;
 
 			
-			AudioSource audio_ = GetComponent<AudioSource>();
-			audio_.Play ();
+			GetComponent<AudioSource>().Play ();
 			
 			
 			if (Check == true) {

@@ -19,9 +19,7 @@ public class DreamOtomatikOzelKapı : MonoBehaviour {
 		// Birkez makes Update animate again until the target rotation is reached.
 		Birkez = true;
 
-		AudioSource asrc = GetComponent<AudioSource> ();
-
-		asrc.Play ();
+		GetComponent<AudioSource> ().Play ();
 
 		if (!Acik)
 			Acik = true;

@@ -20,9 +20,7 @@ public class FabrikaKacisBicaklarinHareketi : MonoBehaviour {
 
 			Check = true;
 
-			AudioSource asrc = GetComponent<AudioSource> ();
-
-			asrc.Play ();
+			GetComponent<AudioSource> ().Play ();
 
 			if (Check) {
 

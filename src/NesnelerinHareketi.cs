@@ -27,8 +27,7 @@ public class NesnelerinHareketi : MonoBehaviour
             open = true;
             if (SesKontrol == true)
             {
-                AudioSource audio = GetComponent<AudioSource>();
-                audio.Play();
+                GetComponent<AudioSource>().Play();
             }
         }
     }

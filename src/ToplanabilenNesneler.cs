@@ -30,8 +30,7 @@ public class ToplanabilenNesneler : MonoBehaviour
         {
             Bikere = true;
             Check = true;
-            AudioSource audio = GetComponent<AudioSource>();
-            audio.Play();
+            GetComponent<AudioSource>().Play();
 
             // The single outline toggles, while the counted outline increments. Only one of the
             // two is applied.

@@ -24,8 +24,7 @@ public class ToplanabilenNesnelerBabasız : MonoBehaviour
         {
            //kacıs bolumleri ıtem geçme scriptin altına reference verilmeli inspectorda
             Check = true;
-            AudioSource audio = GetComponent<AudioSource>();
-            audio.Play();
+            GetComponent<AudioSource>().Play();
             KacisBolumleriItemGecme.BulunanObjeSayisiniArttir();
             
 
