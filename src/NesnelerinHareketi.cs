@@ -41,8 +41,8 @@ public class NesnelerinHareketi : MonoBehaviour
                 if (Eksen == HareketTipi.Donme)
                 {
                     // Rotation target is local; the Ileri target below is a world position.
-                    Quaternion _smooth = Quaternion.Euler(ValueX, ValueY, ValueZ);
-                    transform.localRotation = Quaternion.Slerp(transform.localRotation, _smooth, smooth * Time.deltaTime);
+                    Quaternion target = Quaternion.Euler(ValueX, ValueY, ValueZ);
+                    transform.localRotation = Quaternion.Slerp(transform.localRotation, target, smooth * Time.deltaTime);
                     if (transform.localRotation == Quaternion.Euler(ValueX, ValueY, ValueZ))
                     {
                         once = false;
@@ -51,11 +51,11 @@ public class NesnelerinHareketi : MonoBehaviour
                 }
                 else if (Eksen == HareketTipi.Ileri)
                 {
-                    Vector3 _smooth = new Vector3(ValueX, ValueY, ValueZ);
+                    Vector3 target = new Vector3(ValueX, ValueY, ValueZ);
                     // MoveTowards lands exactly on the target, so the equality check ends the
                     // move; speed is smooth/2 units per second.
-                    transform.position = Vector3.MoveTowards(transform.position, _smooth, smooth * Time.deltaTime / 2);
-                    if (transform.position == _smooth)
+                    transform.position = Vector3.MoveTowards(transform.position, target, smooth * Time.deltaTime / 2);
+                    if (transform.position == target)
                     {
                         once = false;
                         Destroy(GetComponent<Collider>());
