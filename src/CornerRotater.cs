@@ -56,7 +56,7 @@ public class CornerRotater : MonoBehaviour {
 
 
 			// Quaternion == is approximate, so the Slerp reaches it and the turning stops.
-			if (Corner.transform.localRotation == Quaternion.Euler (0, RotateYValue, 0)) 
+			if (Corner.transform.localRotation == target) 
 			{
 				Rotate = false;
 			}

@@ -96,7 +96,7 @@ public class DoorLockedScript : MonoBehaviour
             // check below may never pass.
             transform.localRotation = Quaternion.Slerp(transform.localRotation, target, smooth * Time.deltaTime);
 
-            if (transform.localRotation == Quaternion.Euler(270, DoorOpenAngle, 0))
+            if (transform.localRotation == target)
             {
                 once = false;
             }

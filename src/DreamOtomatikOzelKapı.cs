@@ -38,7 +38,7 @@ public class DreamOtomatikOzelKapı : MonoBehaviour {
 			// approximately, which lets the loop end.
 			transform.localRotation = Quaternion.Slerp (transform.localRotation, targetRotation, smooth * Time.deltaTime);			
 
-			if (transform.localRotation == Quaternion.Euler (270, DoorOpenAngle, 0)) {
+			if (transform.localRotation == targetRotation) {
 
 				Birkez = false;
 			}
@@ -48,7 +48,7 @@ public class DreamOtomatikOzelKapı : MonoBehaviour {
 			Quaternion targetRotation = Quaternion.Euler (270, 0,0);
 			transform.localRotation = Quaternion.Slerp (transform.localRotation, targetRotation, smooth * Time.deltaTime);
 
-			if (transform.localRotation == Quaternion.Euler (270, 0, 0)) {
+			if (transform.localRotation == targetRotation) {
 				Birkez = false;
 			}
 

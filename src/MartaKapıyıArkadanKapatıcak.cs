@@ -54,7 +54,7 @@ public class MartaKapıyıArkadanKapatıcak : MonoBehaviour
             transform.localRotation = Quaternion.Slerp(transform.localRotation, OpenDoor, smooth * Time.deltaTime * 1.5f);
             // Slerp approaches the target, and Quaternion == is approximate, so this eventually
             // matches.
-            if (transform.localRotation == Quaternion.Euler(OpenValues))
+            if (transform.localRotation == OpenDoor)
             {
                 once = false;
                 close = true;
@@ -64,7 +64,7 @@ public class MartaKapıyıArkadanKapatıcak : MonoBehaviour
         {
             Quaternion CloseDoor = Quaternion.Euler(CloseValues);
             transform.localRotation = Quaternion.Slerp(transform.localRotation, CloseDoor, smooth * Time.deltaTime * 10);
-            if (transform.localRotation == Quaternion.Euler(CloseValues))
+            if (transform.localRotation == CloseDoor)
             {
                 audio.clip = sesler[1];
                 audio.Play();

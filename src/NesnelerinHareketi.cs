@@ -43,7 +43,7 @@ public class NesnelerinHareketi : MonoBehaviour
                     // Rotation target is local; the Ileri target below is a world position.
                     Quaternion target = Quaternion.Euler(ValueX, ValueY, ValueZ);
                     transform.localRotation = Quaternion.Slerp(transform.localRotation, target, smooth * Time.deltaTime);
-                    if (transform.localRotation == Quaternion.Euler(ValueX, ValueY, ValueZ))
+                    if (transform.localRotation == target)
                     {
                         once = false;
                         Destroy(GetComponent<Collider>());
