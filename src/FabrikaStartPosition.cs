@@ -20,7 +20,7 @@ public class FabrikaStartPosition : MonoBehaviour {
 
 		case 1:
 			BaslangicYeriVector = GameObject.Find ("DonusBaslangic").transform.position;
-			transform.position = new Vector3 (BaslangicYeriVector.x, BaslangicYeriVector.y, BaslangicYeriVector.z);
+			transform.position = BaslangicYeriVector;
 			transform.localRotation = Quaternion.Euler (0, 180f, 0);
 			// Reset to 0 so later loads use the default start position.
 			PlayerPrefs.SetInt ("StartPosition2Index", 0);

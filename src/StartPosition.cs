@@ -24,13 +24,13 @@ public class StartPosition : MonoBehaviour
            
             case 1:
                 BaslangicYeriVector = GameObject.Find("UstKatKapisiYeri").transform.position;
-                transform.position = new Vector3(BaslangicYeriVector.x, BaslangicYeriVector.y, BaslangicYeriVector.z);
+                transform.position = BaslangicYeriVector;
                 transform.localRotation = Quaternion.Euler(0, 270, 0);
                 PlayerPrefs.SetInt("StartPositionIndex", 0);
                 break;
             case 2:
                 BaslangicYeriVector = GameObject.Find("BodrumKapisiYeri").transform.position;
-                transform.position = new Vector3(BaslangicYeriVector.x, BaslangicYeriVector.y, BaslangicYeriVector.z);
+                transform.position = BaslangicYeriVector;
                 transform.localRotation = Quaternion.Euler(0, 0, 0);
                 PlayerPrefs.SetInt("StartPositionIndex", 0);
                 break;
